@@ -50,8 +50,8 @@ public class TurnBlack : MonoBehaviour
             if (ps != null) {
                 part = GameObject.Instantiate(ps, this.transform);
                 part.transform.localPosition = Vector3.zero;
-                var _shape = GetComponentInChildren<ParticleSystem>().shape;
-                _shape.mesh = GetComponent<MeshFilter>().mesh;
+                var shape = GetComponentInChildren<ParticleSystem>().shape;
+                shape.mesh = GetComponent<MeshFilter>().mesh;
                 _has_fire = true;
             }
             // Set even with no material or effect, so the change happens only once.
